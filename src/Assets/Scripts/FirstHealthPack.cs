@@ -1,0 +1,23 @@
+using UnityEngine;
+
+public class FirstHealthPack : MonoBehaviour {
+
+
+	public GameObject Objective2 ;
+	int i;
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+		if(Objective2.GetComponent<Objective>().triggered && i == 0) {
+			print("create mesh");
+			GetComponent<MeshRenderer>().enabled = true ;  
+			(GetComponent("Halo") as Behaviour).enabled = true ; 
+			i++; 
+		}
+	}
+}
