@@ -188,7 +188,6 @@ public class PlayerHealth : MonoBehaviour
                     GetComponent<CharacterMotor>().movement.maxForwardSpeed = 30;
                     GetComponent<CharacterMotor>().movement.maxSidewaysSpeed = 30;
                     isSprinting = false;
-                    dropStaInterval = normalDropInterval;
                 }
             }
 			if (Time.timeSinceLevelLoad > nextStaminaDrop && Time.timeSinceLevelLoad >= dropStaInterval && !paused) {//when it's time to drop the stamina
