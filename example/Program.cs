@@ -140,6 +140,9 @@ static class Program
 			string type = c.GetType().Name;
 			foreach (FieldInfo f in c.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance))
 				Field(type + "." + f.Name, f.GetValue(c));
+			foreach (PropertyInfo p in c.GetType().GetProperties(BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly))
+				if (!(c is Transform))
+					Field(type + "." + p.Name, p.GetValue(c));
 			if (c is Behaviour b)
 				Console.WriteLine(type + ".enabled = " + b.enabled);
 		}

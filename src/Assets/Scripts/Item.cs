@@ -14,6 +14,7 @@ public class Item : MonoBehaviour {
 	
 	void Picked() {
 		Player.GetComponent<inventory>().PickUp(ItemIndex);
+		ItemStatusStorage.GetComponent<ItemStatus>().SetStatus(StaticVariableIndex, 1); 
 		Player.GetComponentInChildren<AudioManagement>().PlayFuelCanSound();
         Lumos.Event("Player pick up: " + gameObject.name + " " + StaticVariableIndex);
 
@@ -38,7 +39,6 @@ public class Item : MonoBehaviour {
 			{
 			case "Player" : 
 				Picked(); 
-				ItemStatusStorage.GetComponent<ItemStatus>().SetStatus(StaticVariableIndex, 1); 
 				break;
 			}
 	}
