@@ -47,7 +47,7 @@ static class Levels
 		help.skin = new GUISkin("HelpSkin");
 	}
 
-	static void Pickup(string name, float x, float z, int index, int itemIndex)
+	static GameObject Pickup(string name, float x, float z, int index, int itemIndex)
 	{
 		GameObject g = Solid(name, x, 1f, z);
 		Item item = g.AddComponent<Item>();
@@ -55,6 +55,7 @@ static class Levels
 		item.ItemIndex = itemIndex;
 		g.AddComponent<interact>();
 		g.AddComponent<MeshRenderer>();
+		return g;
 	}
 
 	static GameObject Objective(string name, float z)
@@ -212,8 +213,7 @@ static class Levels
 		GameObject objective2 = Objective("Objective2", 300f);
 		objective1.GetComponent<Objective>().triggerAtStart = true;
 		objective1.GetComponent<Objective>().nextObjective = objective2;
-		Pickup("FirstHealthPack", 0f, 310f, 7, 1);
-		GameObject firstHealthPack = GameObject.Find("FirstHealthPack");
+		GameObject firstHealthPack = Pickup("FirstHealthPack", 0f, 310f, 7, 1);
 		firstHealthPack.AddComponent<FirstHealthPack>().Objective2 = objective2;
 		firstHealthPack.GetComponent<MeshRenderer>().enabled = false;
 		firstHealthPack.AddComponent<Halo>().enabled = false;
