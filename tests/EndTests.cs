@@ -29,13 +29,14 @@ public class EndTests
 	public void ThreeFuelCansAtTheEndPointFinishTheGameWithTheScore()
 	{
 		string output = Game.Started("move 0 0 -6", "look EndPoint", "press Interact", "inspect UFO", "enter Player FuelCan1", "enter Player FuelCan2", "enter Player FuelCan3", "wait 30", "press Interact",
-			"inspect Player", "inspect UFO", "wait 3.1", "show", "click Quit", "inspect Player");
+			"inspect Player", "inspect UFO", "wait 3.1", "show", "wait 2", "click Quit", "inspect Player");
 		Assert.Contains("Check\nUFO (", output);
 		Assert.Equal(new[] { "True", "False" }, Game.Values(output, "DisableAllMesh.Disabled"));
 		Assert.Contains("sound UFO\nCheck\n", output);
 		Assert.Equal("True", Game.Values(output, "Animation.isPlaying")[^1]);
 		Assert.NotEqual("(0.0, 0.0, 0.0, 1.0)", Game.Values(output, "Transform.localRotation")[^2]);
 		Assert.Contains("Lumos: Player Finish.\n Finishing time: 33 Seconds\n", output);
+		Assert.Single(output.Split("Lumos: Player Finish.").Skip(1));
 		Assert.Contains("label Congratulations, you have complete the level!\nbutton Restart\nbutton Quit\nlabel Stamina left when finish:  194 X 10 = 1940\n", output);
 		Assert.Contains("Grapples left when finish:  20 X 20 = 400\n + \nFuel cans picked up:  3 X 50 = 150\n  \n =  Total Score:        2484\n", output);
 		Assert.Single(output.Split("\nPlayer (").Skip(1));

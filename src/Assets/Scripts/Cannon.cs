@@ -29,7 +29,7 @@ public class Cannon : MonoBehaviour {
 		player = GameObject.Find("Player");
 	}
 	
-	void FixedUpdate () 
+	void Update () 
 	{     
 		//Grappling gun function 
 		if(player.GetComponent<inventory>().usedItemIndex == 0) 

@@ -22,6 +22,7 @@ public class EndPoint : MonoBehaviour {
 				if(ufo.GetComponent<Animation>().enabled && !ufo.GetComponent<Animation>().isPlaying) {
 						player.GetComponent<PlayerHealth>().gameEnd = true ;
                         Lumos.Event("Player Finish.\n Finishing time: " + player.GetComponent<PlayerHealth>().TotalTimeUsed() + " Seconds");
+						gameFinished = false ;
 
             
 				}

@@ -33,6 +33,7 @@ public class Objective : MonoBehaviour {
 		} else {
 			GetComponentInChildren<TextMesh>().renderer.enabled = false;
 			(GetComponent("Halo") as Behaviour).enabled = false;
+			endTime = Time.timeSinceLevelLoad + triggeredPeriod;
 		}
 
 		if (timerDeath && Time.timeSinceLevelLoad >= endTime && triggered) {//if it's time dependent and time is up

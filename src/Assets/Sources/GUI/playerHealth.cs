@@ -305,7 +305,7 @@ public class PlayerHealth : MonoBehaviour
 		}
 
 		//End of game or player died, prepare the data for score function
-		if (playerDied || gameEnd) {		
+		if ((playerDied || gameEnd) && !startAndEndScreen.GetComponent<MenuGUI> ().gameEnded) {		
 			startAndEndScreen.GetComponent<MenuGUI> ().gameEnded = true; 
 			Lumos.Event ("Player Health: " + currentStamina + "\nGrapples: " + GetComponent<inventory>().itemQuantities[0] +
 				"\nHeath Packs: " + GetComponent<inventory>().itemQuantities[1] +
