@@ -4,7 +4,7 @@ public class FirstHealthPack : MonoBehaviour {
 
 
 	public GameObject Objective2 ;
-	int i;
+	int timesShown;
 	// Use this for initialization
 	void Start () {
 	
@@ -13,11 +13,11 @@ public class FirstHealthPack : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 	
-		if(Objective2.GetComponent<Objective>().triggered && i == 0) {
+		if(Objective2.GetComponent<Objective>().triggered && timesShown == 0) {
 			print("create mesh");
 			GetComponent<MeshRenderer>().enabled = true ;  
 			(GetComponent("Halo") as Behaviour).enabled = true ; 
-			i++; 
+			timesShown++; 
 		}
 	}
 }

@@ -7,11 +7,11 @@ public class HelpWindow : MonoBehaviour
 	public Texture close;
 	public Texture mouse;
 	public Texture[] helpScreenTextures = new Texture[6] ; 
-	string[] des = new string[6];
+	string[] descriptions = new string[6];
 	Rect windowRect;
 	float imgHeight = Screen.height / 8 ; 
 	float imgWidth = Screen.height / 8 * 2 ; 
-	float imgHeight2 = Screen.height / 1.5f ; 
+	float mouseHeight = Screen.height / 1.5f ; 
 	float windowWidth = Screen.width / 1.4f; 
 	float windowHeight = Screen.height / 1.2f ;
 
@@ -19,12 +19,12 @@ public class HelpWindow : MonoBehaviour
 	void Start ()
 	{
 		windowRect = new Rect(Screen.width/2 - windowWidth/2, 20, windowWidth, windowHeight);
-		des[0] = "Use W, A, S, D keys to move."; 
-		des[1] = "Hold 'Left-Shift' to Sprint, beware, sprinting will cause stamina to drop faster!"; 
-		des[2] = "Use Spacebar to jump."; 
-		des[3] = "Use keys 1, 2, 3 to switch between items."; 
-		des[4] = "Use E key to interact with object."; 
-		des[5] = "Use ESC key to open menu in game."; 
+		descriptions[0] = "Use W, A, S, D keys to move."; 
+		descriptions[1] = "Hold 'Left-Shift' to Sprint, beware, sprinting will cause stamina to drop faster!"; 
+		descriptions[2] = "Use Spacebar to jump."; 
+		descriptions[3] = "Use keys 1, 2, 3 to switch between items."; 
+		descriptions[4] = "Use E key to interact with object."; 
+		descriptions[5] = "Use ESC key to open menu in game."; 
 
 	}
 		
@@ -44,11 +44,11 @@ public class HelpWindow : MonoBehaviour
 		foreach(Texture texture in helpScreenTextures) {
 			
 			GUI.DrawTexture(new Rect(50, (20 + imgHeight * i), imgWidth, imgHeight), texture, ScaleMode.ScaleToFit, true) ; 
-			GUI.Label(new Rect(50 + imgWidth, (30 + imgHeight * i),Screen.width / 5, imgHeight), des[i]) ;  	
+			GUI.Label(new Rect(50 + imgWidth, (30 + imgHeight * i),Screen.width / 5, imgHeight), descriptions[i]) ;  	
 			i++;
 		}
 	
-		GUI.DrawTexture(new Rect(200 + imgWidth + Screen.width / 5, windowHeight / 8, imgHeight2 / 2, imgHeight2), mouse ) ;
+		GUI.DrawTexture(new Rect(200 + imgWidth + Screen.width / 5, windowHeight / 8, mouseHeight / 2, mouseHeight), mouse ) ;
 		
 	}
 	

@@ -57,11 +57,11 @@ public class PlayerHealth : MonoBehaviour
 	private bool startOfGame = false;
 	private int mins;
 	private int seconds;
-	private GameObject desc;
+	private GameObject notification;
 
 	void Start()
 	{
-		desc = GameObject.FindWithTag ("Notification");
+		notification = GameObject.FindWithTag ("Notification");
 
 		//if loadFromCheckPoint is true, load game state from last save
 		if (loadFromCheckPoint) {
@@ -263,10 +263,10 @@ public class PlayerHealth : MonoBehaviour
 			
 			staminaBar.renderer.material.color = Color.red;
 		}
-		StartCoroutine(Example());
+		StartCoroutine(ResetBarColor());
 	}
 
-	IEnumerator Example ()
+	IEnumerator ResetBarColor ()
 	{
 		yield return new WaitForSeconds (0.5f);
 		staminaBar.renderer.material.color = Color.green;
@@ -315,10 +315,10 @@ public class PlayerHealth : MonoBehaviour
 
 		//give a message that tells the player press esc to skip cutscene animation during cutscene
 		if (GetComponent<Animation> ().isPlaying && GetComponent<Animation> ().enabled) {
-			desc.GetComponent<GUIText> ().text = "Press 'esc' to skip cutscene.";
+			notification.GetComponent<GUIText> ().text = "Press 'esc' to skip cutscene.";
 		} else {
-			if (desc.GetComponent<GUIText>().text == "Press 'esc' to skip cutscene.")
-				desc.GetComponent<GUIText>().text = "";
+			if (notification.GetComponent<GUIText>().text == "Press 'esc' to skip cutscene.")
+				notification.GetComponent<GUIText>().text = "";
 		}
 	}
 
