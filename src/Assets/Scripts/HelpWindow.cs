@@ -36,7 +36,7 @@ public class HelpWindow : MonoBehaviour
 
 	void DoMyWindow (int windowID)
 	{
-		if(GUI.Button(new Rect(Screen.width/1.4f - 30, -5, 30, 30), close)) {
+		if(GUI.Button(new Rect(windowWidth - 30, -5, 30, 30), close)) {
 			windowOn = false; 
 		
 		}

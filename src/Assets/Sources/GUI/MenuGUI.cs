@@ -75,7 +75,7 @@ public class MenuGUI : MonoBehaviour
 			if (mainMenu) {
 				float boxWidth = Screen.width / 5;
 				float boxHeight = Screen.height - (Screen.height / 3);
-                GUI.BeginGroup(new Rect(Screen.width / 2 - (Screen.width / 10), Screen.height / 5, Screen.width / 5, Screen.height - (Screen.height / 3)));
+                GUI.BeginGroup(new Rect(Screen.width / 2 - (Screen.width / 10), Screen.height / 5, boxWidth, boxHeight));
 
                 if (!optionMenu)
                 {

@@ -61,9 +61,9 @@ public class PlayGUI : MonoBehaviour
 	{
 		GUI.skin = menuSkin;
 		if (showPauseMenu) {
-			GUI.BeginGroup (new Rect (Screen.width / 2 - Screen.width / 6, Screen.height / 7, Screen.width / 3, Screen.height / 1.4f));
+			GUI.BeginGroup (new Rect (Screen.width / 2 - Screen.width / 6, Screen.height / 7, boxWidth, boxHeight));
 			
-			GUI.Box (new Rect (0, 0, Screen.width / 3, Screen.height / 1.4f), "Game Pasued");
+			GUI.Box (new Rect (0, 0, boxWidth, boxHeight), "Game Pasued");
 			GUI.Label (new Rect (boxWidth / 2 - logoWidth / 2, 0, logoWidth, logoWidth / 2), PauseMenuTexutres [0]);
 			
 			if (!playerSaved) {

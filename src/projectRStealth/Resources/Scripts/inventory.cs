@@ -79,9 +79,9 @@ public class inventory : MonoBehaviour {
 				GUI.Label(new Rect(  Screen.width / 2 - (boxPixel + boxPixel / 2 + spaceBetween) - hotKeySize / 3, Screen.height - usedBoxPixel - 10 - hotKeySize / 3, hotKeySize, hotKeySize), buttons[0]);
 			}
 			else {
-				GUI.Label (new Rect (Screen.width / 2 - (usedBoxPixel + usedBoxPixel / 2 + 3), Screen.height - usedBoxPixel - 10, usedBoxPixel, usedBoxPixel), usedSquare);
-				GUI.Label (new Rect ( Screen.width / 2 - (usedBoxPixel + usedBoxPixel / 2 + 3) + 2, Screen.height - (usedBoxPixel + 10) + 2, usedBoxPixel - 4, usedBoxPixel - 4), icons[3]);
-				GUI.Label(new Rect(  Screen.width / 2 - (usedBoxPixel + usedBoxPixel / 2 + 3) - hotKeySize / 3, Screen.height - usedBoxPixel - 10 - hotKeySize / 3, hotKeySize, hotKeySize), buttons[0]);
+				GUI.Label (new Rect (Screen.width / 2 - (usedBoxPixel + usedBoxPixel / 2 + spaceBetween), Screen.height - usedBoxPixel - 10, usedBoxPixel, usedBoxPixel), usedSquare);
+				GUI.Label (new Rect ( Screen.width / 2 - (usedBoxPixel + usedBoxPixel / 2 + spaceBetween) + 2, Screen.height - (usedBoxPixel + 10) + 2, usedBoxPixel - 4, usedBoxPixel - 4), icons[3]);
+				GUI.Label(new Rect(  Screen.width / 2 - (usedBoxPixel + usedBoxPixel / 2 + spaceBetween) - hotKeySize / 3, Screen.height - usedBoxPixel - 10 - hotKeySize / 3, hotKeySize, hotKeySize), buttons[0]);
 			}
 			
 			if (usedItemIndex != 0) {
