@@ -19,7 +19,7 @@ public Color c2 = Color.red ;
         	lineRenderer.SetWidth(0.05f, 0.05f);
         	lineRenderer.SetVertexCount(2);
 			lineRenderer.SetPosition(0, transform.position);
-			lineRenderer.SetPosition(1, player.gameObject.transform.position);
+			lineRenderer.SetPosition(1, player.transform.position);
 	
 	}
 	

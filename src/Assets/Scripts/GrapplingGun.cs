@@ -21,8 +21,6 @@ public class GrapplingGun : MonoBehaviour {
 	void Update ()  {
 
 		if(connected) {
-			float step = Speed * Time.deltaTime;
-
 			if(Time.timeSinceLevelLoad >= delayTime ) {
 				
 				Vector3 pullVector = transform.position - player.transform.position;
@@ -45,7 +43,7 @@ public class GrapplingGun : MonoBehaviour {
 			{
                 Lumos.Event("Player disconnected grappling gun.");
 				if(gameObject.transform.position.y > player.transform.position.y) { 
-					player.GetComponent<PlayerHealth>().setFallStartPos(player.gameObject.transform.position.y);
+					player.GetComponent<PlayerHealth>().setFallStartPos(player.transform.position.y);
 				}
 				player.GetComponentInChildren<Cannon>().reload = false ;
 				Destroy(gameObject);

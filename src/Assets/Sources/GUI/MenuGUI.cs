@@ -176,7 +176,7 @@ public class MenuGUI : MonoBehaviour
 	private void CalScore ()
 	{
 		if (timeScore == 0) { 
-			timeScore = (int)player.GetComponent<PlayerHealth>().TotalTimeUsed();
+			timeScore = player.GetComponent<PlayerHealth>().TotalTimeUsed();
 		}
 			
 		StaminaScore = player.GetComponent<PlayerHealth> ().currentStamina * StaminaPoint;		

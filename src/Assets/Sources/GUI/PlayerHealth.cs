@@ -98,7 +98,7 @@ public class PlayerHealth : MonoBehaviour
 
 	public float BarLength ()
 	{
-		return (float)currentStamina / (float)maxStamina;
+		return (float)currentStamina / maxStamina;
 	}
 
 	public void SetPause (bool state)
@@ -329,12 +329,12 @@ public class PlayerHealth : MonoBehaviour
 	private void Timer ()
 	{	//GUI Timer displaying only
 		if (!paused) {
-			mins = (int)TotalTimeUsed() / 60;
-			seconds = (int)TotalTimeUsed() % 60;
+			mins = TotalTimeUsed() / 60;
+			seconds = TotalTimeUsed() % 60;
 		} 
 		string timer = mins + " mins " + seconds + " seconds";
 		GUI.color = Color.black;
-		GUI.Label (new Rect (10, (float)(Screen.height / 8), (float)(Screen.width / 10), 40), timer);
+		GUI.Label (new Rect (10, Screen.height / 8, Screen.width / 10, 40), timer);
 	}
 
 	public int TotalTimeUsed ()
